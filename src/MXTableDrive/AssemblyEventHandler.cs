@@ -22,6 +22,27 @@ namespace MXTableDrive
         }
 
         /// <summary>
+        /// Registriert OnDestroy am Dokument und verbindet seine Ansichten
+        /// </summary>
+        public override bool AttachEventHandlers()
+        {
+            doc.DestroyNotify += OnDestroy;
+            ConnectModelViews();
+            return true;
+        }
+
+        /// <summary>
+        /// Entfernt OnDestroy und die Ansichten; das Dokument gilt danach nicht mehr als offen
+        /// </summary>
+        public override bool DetachEventHandlers()
+        {
+            doc.DestroyNotify -= OnDestroy;
+            DisconnectModelViews();
+            userAddin.DetachModelEventHandler(document);
+            return true;
+        }
+
+        /// <summary>
         /// Destructor
         /// </summary>
         public int OnDestroy()

@@ -31,6 +31,26 @@ namespace MXTableDrive
 		}
 
 		/// <summary>
+		/// Registriert OnDestroy und OnRepaint an der Ansicht
+		/// </summary>
+		public bool AttachEventHandlers()
+		{
+			mView.DestroyNotify2 += OnDestroy;
+			mView.RepaintNotify += OnRepaint;
+			return true;
+		}
+
+		/// <summary>
+		/// Entfernt OnDestroy und OnRepaint von der Ansicht
+		/// </summary>
+		public bool DetachEventHandlers()
+		{
+			mView.DestroyNotify2 -= OnDestroy;
+			mView.RepaintNotify -= OnRepaint;
+			return true;
+		}
+
+		/// <summary>
 		/// Destructor
 		/// </summary>
 		public int OnDestroy(int destroyType)

@@ -132,6 +132,7 @@ namespace MXTableDrive
             fileListing.Clear();
             fileListing.Add("", null);
             fileOrder.Clear();
+            rootAssembly = "";
 
             askRebuildAgain = true;
             if (mAddin.Settings.updatedrawing == "1")
