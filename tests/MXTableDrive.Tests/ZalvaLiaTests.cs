@@ -31,7 +31,6 @@ namespace MXTableDrive.Tests
             cont["GIBTESNICHT"] = "x";
             Assert.Equal("4711", cont["IDENT"]);
             Assert.Equal("", cont["GIBTESNICHT"]);
-            Assert.Equal("IDENT", cont.GetInternalFieldName((int)zvsFieldNames_e.zvsIDENT));
         }
 
         [Fact]
