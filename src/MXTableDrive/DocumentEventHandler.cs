@@ -59,7 +59,9 @@ namespace MXTableDrive
         /// <returns>True, Erfolg</returns>
         public virtual bool AttachEventHandlers()
         {
-            // The base class attaches nothing; subclasses override this to register their events.
+            // The base class connects the model views; subclasses override this to register their
+            // document's events and then call it.
+            ConnectModelViews();
             return true;
         }
 
@@ -69,6 +71,8 @@ namespace MXTableDrive
         /// <returns>True, Erfolg.</returns>
         public virtual bool DetachEventHandlers()
         {
+            DisconnectModelViews();
+            userAddin.DetachModelEventHandler(document);
             return true;
         }
 

@@ -28,8 +28,7 @@ namespace MXTableDrive
         public override bool AttachEventHandlers()
         {
             doc.DestroyNotify += OnDestroy;
-            ConnectModelViews();
-            return true;
+            return base.AttachEventHandlers();
         }
 
         /// <summary>
@@ -38,9 +37,7 @@ namespace MXTableDrive
         public override bool DetachEventHandlers()
         {
             doc.DestroyNotify -= OnDestroy;
-            DisconnectModelViews();
-            userAddin.DetachModelEventHandler(document);
-            return true;
+            return base.DetachEventHandlers();
         }
 
         /// <summary>
