@@ -696,17 +696,15 @@ namespace SolidWorks.Interop.sldworks
         }
 
         /// <summary>
-        /// Opens the table for editing and shows it, as Excel would, by printing it.
+        /// Opens the table for editing and shows it, as Excel would, by printing it in the file's form.
         /// </summary>
         public object EditTable2(bool AddRowsOrCols)
         {
             sheet = new Microsoft.Office.Interop.Excel.Worksheet { Parent = book };
+            List<string> lines = new List<string>();
+            WriteLines(lines);
             Console.WriteLine("Designtabelle {0}:", doc.GetTitle());
-            Console.WriteLine("\t" + string.Join("\t", headers));
-            foreach (string[] row in rows)
-                Console.WriteLine(string.Join("\t", row));
-            for (int i = 1; i <= book.Names.Count; i++)
-                Console.WriteLine("{0} ({1}) = {2}", book.Names.Item(i, null, null).Name, book.Names.Item(i, null, null).Value, book.Names.Item(i, null, null).RefersToRange.Value2);
+            lines.ForEach(Console.WriteLine);
             return sheet;
         }
 
