@@ -140,14 +140,15 @@ namespace MXTableDrive
             {
                 MessageBox.Show(comex.ToString());
                 // 0x800A03EC{"Unable to set the Value property of the Range class"}
-                if (comex.ErrorCode.ToString() == "0x800A03EC")
+                // Retried once, in en-US; a retry that fails the same way does not retry again.
+                if (comex.ErrorCode == unchecked((int)0x800A03EC) && System.Threading.Thread.CurrentThread.CurrentCulture.Name != "en-US")
                 {
                     System.Threading.Thread myThread = System.Threading.Thread.CurrentThread;
                     System.Globalization.CultureInfo currentCulture = myThread.CurrentCulture;
                     try
                     {
                         myThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                        this.FetchTableVariables(doc, designTable, comptitle);
+                        result = this.FetchTableVariables(doc, designTable, comptitle);
                     }
                     finally
                     {

@@ -675,7 +675,7 @@ namespace MXTableDrive
             Object worksheetObject = designTable.Worksheet;
             if (worksheetObject == null)
             {
-                Trc(compInfo.Name, "Tabelle nicht greifbar!");
+                Trc(compInfo == null ? "" : compInfo.Name, "Tabelle nicht greifbar!");
             }
 
             if (worksheetObject != null && asmVariables != null)

@@ -31,6 +31,25 @@ namespace MXTableDrive.Tests
             cont["GIBTESNICHT"] = "x";
             Assert.Equal("4711", cont["IDENT"]);
             Assert.Equal("", cont["GIBTESNICHT"]);
+
+            // A container of another layout, as a query of another type returns, reads by its own names.
+            IZVSCONT other = new IZVSCONT();
+            other.SetObject(new OtherLayout());
+            other["name"] = "Tisch";
+            Assert.Equal("0815", other["IDENT"]);
+            Assert.Equal("Tisch", other["NAME"]);
+            Assert.Equal("4711", cont["IDENT"]);
+        }
+
+        public class OtherLayout
+        {
+            private string[] names = { "NAME", "IDENT" };
+            private string[] values = { "", "0815" };
+
+            public int GetFieldCount() { return names.Length; }
+            public string GetInternalFieldName(int index) { return names[index]; }
+            public string get_Field(int idx) { return values[idx]; }
+            public void set_Field(int idx, string pVal) { values[idx] = pVal; }
         }
 
         [Fact]
@@ -44,6 +63,7 @@ namespace MXTableDrive.Tests
             server.FilePathToIdentVersionType("/pdm/4711_02.SLDDRW", "", ref ident, ref version, ref type, ref result);
             Assert.Equal(7, result);
             Assert.Null(server.CreateZvsCont());
+            Assert.NotEqual(0, server.CreateWorkspace("WS1", "/tmp/ws1"));
 
             server.SetObject(null);
             Assert.False(server.IsValid());

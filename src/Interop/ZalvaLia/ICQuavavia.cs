@@ -1038,10 +1038,8 @@ namespace Interop.ZalvaLia
 		/// <param name="WsDir">Verzeichnis</param>
 		/// <returns>0 = OK, sonst Fehler</returns>
 		public int CreateWorkspace(string WsName, string WsDir) { 
-			// The summary says 0 means OK, and 0 is also what an unavailable server or a failed
-			// call returns here. A caller therefore cannot read 0 as proof that the workspace was
-			// created.
-			int ret=0;
+			// An unavailable server or a failed call returns -1, an error, never the 0 for OK.
+			int ret=-1;
 
 			if (!IsValid())
 				return ret;
@@ -1067,7 +1065,7 @@ namespace Interop.ZalvaLia
 				WsName = ((string)args[0]);
 				WsDir = ((string)args[1]);
 
-				// A non-Int32 return value throws on unboxing and falls through to return 0.
+				// A non-Int32 return value throws on unboxing and falls through to return -1.
 				return ((int)retx);
 			}
 			

@@ -40,11 +40,10 @@ namespace Interop.ZalvaLia
             return result;
         }
         /// <summary>
-        /// One name-to-index map is shared by every instance of this class for the life of the
-        /// process. It is filled by whichever instance first asks for a name, so all containers are
-        /// treated as having that instance's field layout.
+        /// Each container keeps its own name-to-index map, filled from its own field layout when
+        /// it is first asked for a name.
         /// </summary>
-        private static Dictionary<string, int> fields = new Dictionary<string, int>();
+        private Dictionary<string, int> fields = new Dictionary<string, int>();
         public int get_index(string nm)
         {
             if (!IsValid())
@@ -73,7 +72,7 @@ namespace Interop.ZalvaLia
             return -1;
         }
         /// <summary>
-        /// Reads or writes a field by name, case-insensitively, through the shared index map. An
+        /// Reads or writes a field by name, case-insensitively, through its own index map. An
         /// unknown name reads as an empty string, and writing to one is silently ignored.
         /// </summary>
         public string this[string nm]
