@@ -146,7 +146,7 @@ namespace MXTableDrive
                 lastDrwChoice = DialogResult.No;
             }
 
-            if ((object)doc == null)
+            if (doc == null)
             {
                 return;
             }
@@ -168,7 +168,7 @@ namespace MXTableDrive
 
                 if (docType == swDocumentTypes_e.swDocASSEMBLY)
                 {
-                    asmDoc = (object)doc as IAssemblyDoc;
+                    asmDoc = doc as IAssemblyDoc;
                     rootAssembly = doc.GetPathName();
                     // Remembered so the root can be reopened in the same configuration after the
                     // listing loop closes it.
@@ -198,10 +198,10 @@ namespace MXTableDrive
                 {
                     int errs = 0;
                     int warns = 0;
-                    doc = (IModelDoc2)mSwx.OpenDoc6(rootAssembly, (int)docType, 0, rootConfig, ref errs, ref warns);
+                    doc = mSwx.OpenDoc6(rootAssembly, (int)docType, 0, rootConfig, ref errs, ref warns);
                     // The document is opened first and then activated, so the redraw and rebuild
                     // act on the window in front.
-                    doc = (IModelDoc2)mSwx.IActivateDoc3(rootAssembly, true, ref errs);
+                    doc = mSwx.IActivateDoc3(rootAssembly, true, ref errs);
                     if (doc != null)
                     {
                         doc.WindowRedraw();
@@ -247,7 +247,7 @@ namespace MXTableDrive
 
             int warns = 0;
             int errs = 0;
-            ModelDoc2 drwModel = (ModelDoc2)mSwx.OpenDoc6(drwname, (int)swDocumentTypes_e.swDocDRAWING, 0, "", ref errs, ref warns);
+            ModelDoc2 drwModel = mSwx.OpenDoc6(drwname, (int)swDocumentTypes_e.swDocDRAWING, 0, "", ref errs, ref warns);
             DrawingDoc drwDoc = drwModel as DrawingDoc;
             if (drwDoc == null)
             {
@@ -295,8 +295,7 @@ namespace MXTableDrive
                 Sheet currentSheet = (Sheet)drwDoc.IGetCurrentSheet();
                 String currentSheetName = currentSheet.GetName();
 
-                Object sn = (object)drwDoc.GetSheetNames();
-                String[] sheetNames = (string[])sn;
+                String[] sheetNames = (string[])drwDoc.GetSheetNames();
                 foreach (String sheetName in sheetNames)
                 {
                     // Each sheet that activates is rebuilt and saved on its own, so the file is
@@ -326,7 +325,7 @@ namespace MXTableDrive
                 dimDisp != null;
                 dimDisp = f.GetNextDisplayDimension(dimDisp) as IDisplayDimension)
             {
-                int dimType = (int)dimDisp.GetType();
+                int dimType = dimDisp.GetType();
                 IDimension dim = dimDisp.GetDimension2(0);
                 String dimName = System.Enum.GetName(typeof(swDimensionType_e), dimType);
                 String dimValue = ArrToString(dim.GetValue3((int)swInConfigurationOpts_e.swThisConfiguration, ""));
@@ -804,8 +803,7 @@ namespace MXTableDrive
                     // header text as read.
                     if (ProcessDim(ref rawdimName))
                     {
-                        string valkey = designTable.GetEntryText(cfgrow, c + 1).ToString();
-                        string val = valkey;
+                        string val = designTable.GetEntryText(cfgrow, c + 1).ToString();
 
                         Trc("Designtableentry", String.Format("{0}={1}", rawdimName, val));
                         PushTableValue(ref nv, cfgrow, c, rawdimName, dimName, val);
@@ -933,7 +931,7 @@ namespace MXTableDrive
                 return null;
             }
 
-            object designTableObj = (object)doc.GetDesignTable();
+            object designTableObj = doc.GetDesignTable();
             if (designTableObj == null)
             {
                 caughtTable = null;
@@ -955,8 +953,7 @@ namespace MXTableDrive
         /// </summary>
         internal void ShowCurrentTable()
         {
-            IModelDoc2 doc = null;
-            doc = mSwx.ActiveDoc as IModelDoc2;
+            IModelDoc2 doc = mSwx.ActiveDoc as IModelDoc2;
             if (doc == null) return;
 
             // hole tabelle
