@@ -81,23 +81,21 @@ namespace MXTableDrive
                 return result;
             try
             {
-                object sheet = designTable.Worksheet;
-                Microsoft.Office.Interop.Excel.Worksheet xs = null;
-                xs = sheet as Microsoft.Office.Interop.Excel.Worksheet;
+                Microsoft.Office.Interop.Excel.Worksheet xs = designTable.Worksheet as Microsoft.Office.Interop.Excel.Worksheet;
                 // Returns null here but an empty dictionary for the earlier guards, so callers
                 // must handle both.
                 if (xs == null)
                     return null;
-                Microsoft.Office.Interop.Excel.Workbook workBooks = xs.Parent as Microsoft.Office.Interop.Excel.Workbook;
-                if (workBooks != null)
+                Microsoft.Office.Interop.Excel.Workbook workBook = xs.Parent as Microsoft.Office.Interop.Excel.Workbook;
+                if (workBook != null)
                 {
-                    Microsoft.Office.Interop.Excel.Names names = workBooks.Names;
+                    Microsoft.Office.Interop.Excel.Names names = workBook.Names;
                     for (int i = 1; i <= names.Count; i++)
                     {
                         Microsoft.Office.Interop.Excel.Name nm = names.Item(i, 1, null);
                         string name = nm.Name;
                         string value = nm.Value;
-                        string result2 = value;
+                        string cellValue = value;
                         // Values holding '#' are skipped, such as broken references like #REF!.
                         if (value.ToUpper().IndexOf('#') > -1)
                         {
@@ -115,14 +113,14 @@ namespace MXTableDrive
                             if (r != null)
                             {
                                 if (r.Value2 == null)
-                                    result2 = "";
+                                    cellValue = "";
                                 else
-                                    result2 = (r.Value2).ToString();
+                                    cellValue = (r.Value2).ToString();
                             }
                             // The loop index i is stored so SetTableVariables can find the same
                             // Name by position; this only holds while the Names collection keeps
                             // its order.
-                            TableVariable tv = new TableVariable(name, value, result2, comptitle, i);
+                            TableVariable tv = new TableVariable(name, value, cellValue, comptitle, i);
                             result.Add(name.ToUpper(), tv);
                         }
                         catch (Exception x)
@@ -132,7 +130,7 @@ namespace MXTableDrive
                         }
                     }
                 }
-                workBooks = null;
+                workBook = null;
                 xs = null;
                 GC.Collect();
             }
@@ -183,20 +181,19 @@ namespace MXTableDrive
         /// </summary>
         internal void SetTableVariables(ref Dictionary<string, TableVariable> tableVariables, ref object sheetObj)
         {
-            Microsoft.Office.Interop.Excel.Worksheet xs = null;
-            xs = sheetObj as Microsoft.Office.Interop.Excel.Worksheet;
+            Microsoft.Office.Interop.Excel.Worksheet xs = sheetObj as Microsoft.Office.Interop.Excel.Worksheet;
             if (xs == null)
             {
                 MXEngine.Trc("!No Worksheet", "");
                 return;
             }
             bool calcIt = false;
-            Microsoft.Office.Interop.Excel.Workbook workBooks = xs.Parent as Microsoft.Office.Interop.Excel.Workbook;
-            if (workBooks == null)
+            Microsoft.Office.Interop.Excel.Workbook workBook = xs.Parent as Microsoft.Office.Interop.Excel.Workbook;
+            if (workBook == null)
                 MXEngine.Trc("!Workbook not accessable", "");
-            if (workBooks != null)
+            if (workBook != null)
             {
-                Microsoft.Office.Interop.Excel.Names names = workBooks.Names;
+                Microsoft.Office.Interop.Excel.Names names = workBook.Names;
                 foreach (string key in tableVariables.Keys)
                 {
                     TableVariable tv = tableVariables[key];
@@ -219,7 +216,7 @@ namespace MXTableDrive
                 }
                 if (calcIt)
                 {
-                    workBooks.Application.Calculate();
+                    workBook.Application.Calculate();
                 }
             }
         }
