@@ -113,8 +113,7 @@ namespace MXTableDrive
             DocView dView;
             // The keys are copied into an array first, because removing entries from a Hashtable
             // while enumerating its Keys invalidates the enumerator.
-            int i = openModelViews.Count;
-            object[] modViews = new object[i];
+            object[] modViews = new object[openModelViews.Count];
             openModelViews.Keys.CopyTo(modViews, 0);
             foreach (ModelView swModelView in modViews)
             {
@@ -140,9 +139,7 @@ namespace MXTableDrive
             // An unknown view is ignored, and the method still returns true.
             if (openModelViews.Contains(mView))
             {
-                /* get the already open model view dispatcher object */
-                DocView dView = (DocView)openModelViews[mView];
-                /* next remove the model view from the hashtable */
+                /* remove the model view from the hashtable */
                 openModelViews.Remove(mView);
                 mView = null;
             }
